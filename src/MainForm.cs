@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -55,15 +56,18 @@ namespace ShiShiBianPai
         /// </summary>
         private void fillBianPaiNianJi()
         {
-            cbDaoChuNianJi.DataSource = BianPaiUtils.getBianPaiNianJi();
-            cbDaYinNianJi.DataSource = BianPaiUtils.getBianPaiNianJi();
+            // 两个下拉框各用一份列表，选择互不牵连
+            List<string> nianjiList = BianPaiUtils.getBianPaiNianJi();
+            cbDaoChuNianJi.DataSource = nianjiList;
+            cbDaYinNianJi.DataSource = new List<string>(nianjiList);
         }
 
         private void tvGU_AfterSelect(object sender, TreeViewEventArgs e)
         {
             showGaiKuang();
-            cbShiShi1.DataSource = BianPaiUtils.getShiShiHaoList(selectedNianJi).Distinct().ToList();
-            cbShiShi2.DataSource = BianPaiUtils.getShiShiHaoList(selectedNianJi).Distinct().ToList();
+            List<string> shishihaoList = BianPaiUtils.getShiShiHaoList(selectedNianJi).Distinct().ToList();
+            cbShiShi1.DataSource = shishihaoList;
+            cbShiShi2.DataSource = new List<string>(shishihaoList);
         }
 
         /// <summary>
