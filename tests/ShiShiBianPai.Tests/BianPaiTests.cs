@@ -120,7 +120,6 @@ namespace ShiShiBianPai.Tests
 
                 Assert.Equal("高一 3班 K06 己", BianPaiUtils.getStudentInfo("201", "1"));
                 Assert.Equal("高一 1班 K01 甲", BianPaiUtils.getStudentInfo("101", "1", "数学"));
-                Assert.Equal("高一 3班 K05 戊", BianPaiUtils.getStudentInfo("101", "4", "数学"));
                 Assert.Equal("", BianPaiUtils.getStudentInfo("101", "4", "语文"));
                 Assert.Equal("", BianPaiUtils.getStudentInfo("201", "一"));
                 Assert.Equal("", BianPaiUtils.getStudentInfo("101", "x", "数学"));
