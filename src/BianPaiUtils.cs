@@ -26,6 +26,11 @@ namespace ShiShiBianPai
         public static CeLue celue = CeLue.ShunXu;
 
         /// <summary>
+        /// 随机数发生器，各次随机化共用一个，不随每次调用按时钟重新取种子
+        /// </summary>
+        private static Random random = new Random();
+
+        /// <summary>
         /// SQL 文本值转义
         /// </summary>
         /// <param name="value"></param>
@@ -68,6 +73,7 @@ namespace ShiShiBianPai
                     shishihaoList.Add(shishihao);
                 }
             }
+            dataReader.Close();
             return shishihaoList;
         }
 
@@ -87,9 +93,11 @@ namespace ShiShiBianPai
                     zuoweishu = dataReader["ZuoWeiShu"].ToString();
                     // Returns on the first row; when the same room number appears under several
                     // subjects, which row comes first is left to the database.
+                    dataReader.Close();
                     return int.Parse(zuoweishu);
                 }
             }
+            dataReader.Close();
             // Zero means the room is unknown, and it also covers an empty result.
             return 0;
         }
@@ -111,6 +119,7 @@ namespace ShiShiBianPai
             {
                 info = string.Format("{0} {1}班 {2} {3}", dataReader["NianJi"].ToString(), dataReader["BanJi"].ToString(), dataReader["KaoHao"].ToString(), dataReader["XingMin"].ToString());
             }
+            dataReader.Close();
             return info;
         }
 
@@ -136,6 +145,7 @@ namespace ShiShiBianPai
                     id1 = dataReader["id"].ToString();
                 }
             }
+            dataReader.Close();
             dataReader = DB.getDataReader(string.Format("select id from BianPai where ShiShiHao='{0}' and ZuoWeiHao={1}",
                 SqlText(shishihao2), SqlNumber(zuoweihao2)));
             if (dataReader.HasRows)
@@ -145,6 +155,7 @@ namespace ShiShiBianPai
                     id2 = dataReader["id"].ToString();
                 }
             }
+            dataReader.Close();
 
             // Nothing is written unless both seats are occupied, so swapping a candidate onto an
             // empty seat returns 0 and changes nothing.
@@ -173,6 +184,7 @@ namespace ShiShiBianPai
                     nianjiList.Add(nianji);
                 }
             }
+            dataReader.Close();
             return nianjiList;
         }
 
@@ -200,6 +212,7 @@ namespace ShiShiBianPai
                 // no longer in the tree after Clear.
                 tvGU.SelectedNode = selectedNode;
             }
+            dataReader.Close();
         }
 
         /// <summary>
@@ -210,22 +223,28 @@ namespace ShiShiBianPai
         public static int getBianPaiCount(string NianJi)
         {
             OleDbDataReader dataReader = DB.getDataReader(string.Format("select count(*) from BianPai where NianJi='{0}'", SqlText(NianJi)));
-            if (dataReader.HasRows && dataReader.Read()) return int.Parse(dataReader[0].ToString());
-            return 0;
+            int count = 0;
+            if (dataReader.HasRows && dataReader.Read()) count = int.Parse(dataReader[0].ToString());
+            dataReader.Close();
+            return count;
         }
 
         public static int getStudentCount(string NianJi)
         {
             OleDbDataReader dataReader = DB.getDataReader(string.Format("select count(*) from XueSheng where NianJi='{0}'", SqlText(NianJi)));
-            if (dataReader.HasRows && dataReader.Read()) return int.Parse(dataReader[0].ToString());
-            return 0;
+            int count = 0;
+            if (dataReader.HasRows && dataReader.Read()) count = int.Parse(dataReader[0].ToString());
+            dataReader.Close();
+            return count;
         }
 
         public static int getRoomCount(string NianJi)
         {
             OleDbDataReader dataReader = DB.getDataReader(string.Format("select count(*) from ShiShi where NianJi='{0}'", SqlText(NianJi)));
-            if (dataReader.HasRows && dataReader.Read()) return int.Parse(dataReader[0].ToString());
-            return 0;
+            int count = 0;
+            if (dataReader.HasRows && dataReader.Read()) count = int.Parse(dataReader[0].ToString());
+            dataReader.Close();
+            return count;
         }
 
         public static int getSeatCount(string NianJi)
@@ -236,6 +255,7 @@ namespace ShiShiBianPai
             // seatCount at 0.
             if (dataReader.HasRows && dataReader.Read()) int.TryParse(dataReader[0].ToString(), out seatCount);
             else seatCount = 0;
+            dataReader.Close();
             return seatCount;
         }
 
@@ -257,15 +277,12 @@ namespace ShiShiBianPai
         /// <param name="list"></param>
         public static void shuffleList(List<string> list)
         {
-            // A new Random is created on each call. On .NET Framework it is seeded from the clock,
-            // so calls that follow closely can shuffle in the same way.
-            Random r = new Random();
             for (int i = 0; i < list.Count; i++)
             {
-                // The upper bound of Next is exclusive, so j ranges over 0..Count-2 and the last
-                // index is reached only when i itself is the last. A list of one element calls
-                // Next(0,0), which returns 0, and the element stays where it is.
-                int j = r.Next(0, list.Count - 1); //不取到最后一个数，除非最后一个数排在第一个
+                // The shared random is used, so classes shuffled one after another get different
+                // orders. The upper bound of Next is exclusive, so j ranges over i..Count-1: every
+                // order is equally likely, and an element may stay where it is.
+                int j = random.Next(i, list.Count); //从当前位置到最后一个数中随机取一个
 
                 if (j != i)
                 {
@@ -361,6 +378,7 @@ namespace ShiShiBianPai
                     shishiobjList.Add(ssobj);
                 }
             }
+            dataReader.Close();
             return shishiobjList;
         }
 
@@ -393,6 +411,7 @@ namespace ShiShiBianPai
                     });
                 }
             }
+            dataReader.Close();
             return studentList;
         }
 
@@ -496,7 +515,6 @@ namespace ShiShiBianPai
 
 
                 // 编排
-                Random random = new Random();
                 // 班级ID列表
                 List<string> BanJiIdList = BanJiKaoHaoListDict.Keys.ToList();
                 foreach (var kvp in sso.KaoChang)
@@ -547,11 +565,13 @@ namespace ShiShiBianPai
         {
             OleDbDataReader dataReader = DB.getDataReader(string.Format("select count(*) from BianPai where NianJi='{0}' and KeMu='{1}' ",
                 SqlText(nianji), SqlText(kemu)));
+            int count = 0;
             if (dataReader.HasRows && dataReader.Read())
             {
-                return int.Parse(dataReader[0].ToString());
+                count = int.Parse(dataReader[0].ToString());
             }
-            return 0;
+            dataReader.Close();
+            return count;
         }
 
         /// <summary>
@@ -571,9 +591,11 @@ namespace ShiShiBianPai
                 while (dataReader.Read())
                 {
                     zuoweishu = dataReader["ZuoWeiShu"].ToString();
+                    dataReader.Close();
                     return int.Parse(zuoweishu);
                 }
             }
+            dataReader.Close();
             return 0;
         }
 
@@ -593,6 +615,7 @@ namespace ShiShiBianPai
             {
                 info = string.Format("{0} {1}班 {2} {3}", dataReader["NianJi"].ToString(), dataReader["BanJi"].ToString(), dataReader["KaoHao"].ToString(), dataReader["XingMin"].ToString());
             }
+            dataReader.Close();
             return info;
         }
 
@@ -619,6 +642,7 @@ namespace ShiShiBianPai
                     id1 = dataReader["id"].ToString();
                 }
             }
+            dataReader.Close();
             dataReader = DB.getDataReader(string.Format("select id from BianPai where ShiShiHao='{0}' and ZuoWeiHao={1} and KeMu='{2}'",
                 SqlText(shishihao2), SqlNumber(zuoweihao2), SqlText(kemu)));
             if (dataReader.HasRows)
@@ -628,6 +652,7 @@ namespace ShiShiBianPai
                     id2 = dataReader["id"].ToString();
                 }
             }
+            dataReader.Close();
 
             // As in the room-only overload, nothing changes unless both seats in this subject are
             // occupied. Both seats must be in the same subject.

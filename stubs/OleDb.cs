@@ -96,6 +96,14 @@ namespace System.Data.OleDb
             return current < rows.Count;
         }
 
+        /// <summary>
+        /// 关闭读取器，释放内存中的结果行（语句在读入时已关闭）
+        /// </summary>
+        public void Close()
+        {
+            rows.Clear();
+        }
+
         public object this[int ordinal]
         {
             get { return rows[current][ordinal]; }
