@@ -74,6 +74,11 @@ namespace ShiShiBianPai
             }
 
             /// <summary>
+            /// 默认字体，各 Cell 共用，不为每个 Cell 新建
+            /// </summary>
+            private static readonly Font defaultFont = new Font(new FontFamily("微软雅黑"), 10);
+
+            /// <summary>
             /// 使用几个默认值构造Cell
             /// </summary>
             public Cell()
@@ -82,7 +87,7 @@ namespace ShiShiBianPai
                 text = "";
                 fieldName = "";
                 pen = Pens.Black;
-                font = new Font(new FontFamily("微软雅黑"), 10);
+                font = defaultFont;
                 brush = Brushes.Black;
                 backBrush = Brushes.White;
             }
@@ -188,11 +193,11 @@ namespace ShiShiBianPai
 
         public void genModal_BanJi(PrintPageEventArgs e)
         {
-            // examName only serves as a sample string here; the heights give each font's line
-            // height. Width is not used.
-            SizeF titleFontSize = e.Graphics.MeasureString(examName, titleFont);
-            SizeF headFontSize = e.Graphics.MeasureString(examName, headFont);
-            SizeF dataFontSize = e.Graphics.MeasureString(examName, dataFont);
+            // A fixed sample string gives each font's line height, also when examName is empty.
+            // Width is not used.
+            SizeF titleFontSize = e.Graphics.MeasureString("考试", titleFont);
+            SizeF headFontSize = e.Graphics.MeasureString("考试", headFont);
+            SizeF dataFontSize = e.Graphics.MeasureString("考试", dataFont);
 
             //计算当前的宽度和高度
             int pageWidth = e.MarginBounds.Width;
@@ -278,9 +283,9 @@ namespace ShiShiBianPai
 
         public void genModal_ShiShi(PrintPageEventArgs e)
         {
-            SizeF titleFontSize = e.Graphics.MeasureString(examName, titleFont);
-            SizeF headFontSize = e.Graphics.MeasureString(examName, headFont);
-            SizeF dataFontSize = e.Graphics.MeasureString(examName, dataFont);
+            SizeF titleFontSize = e.Graphics.MeasureString("考试", titleFont);
+            SizeF headFontSize = e.Graphics.MeasureString("考试", headFont);
+            SizeF dataFontSize = e.Graphics.MeasureString("考试", dataFont);
 
             //计算当前的宽度和高度
             int pageWidth = e.MarginBounds.Width;
@@ -359,9 +364,9 @@ namespace ShiShiBianPai
 
         public void genModal_BiaoQian(PrintPageEventArgs e)
         {
-            SizeF titleFontSize = e.Graphics.MeasureString(examName, titleFont);
-            SizeF headFontSize = e.Graphics.MeasureString(examName, headFont);
-            SizeF dataFontSize = e.Graphics.MeasureString(examName, dataFont);
+            SizeF titleFontSize = e.Graphics.MeasureString("考试", titleFont);
+            SizeF headFontSize = e.Graphics.MeasureString("考试", headFont);
+            SizeF dataFontSize = e.Graphics.MeasureString("考试", dataFont);
 
             //计算当前的宽度和高度
             int pageWidth = e.MarginBounds.Width;
@@ -390,8 +395,9 @@ namespace ShiShiBianPai
             int headTop = pageT + (int)(titleFontSize.Height + headFontSize.Height);
             int headLeft = pageL;
             int labelTopSpace = 0;
-            // Label layouts have no header row, so only the title height is subtracted.
-            int headHeight = pageHeight - (int)(titleFontSize.Height + labelTopSpace);
+            // Label layouts have no header row, but labels start one header-font height below the
+            // title, as headTop does, so both heights are subtracted.
+            int headHeight = pageHeight - (int)(titleFontSize.Height + headFontSize.Height + labelTopSpace);
             int headRowSpaceFor = 8;
             int headCellHeight = 0;
             //整列宽数组
@@ -461,9 +467,9 @@ namespace ShiShiBianPai
         /// <param name="e"></param>
         public void genModal_BiaoQian2(PrintPageEventArgs e)
         {
-            SizeF titleFontSize = e.Graphics.MeasureString(examName, titleFont);
-            SizeF headFontSize = e.Graphics.MeasureString(examName, headFont);
-            SizeF dataFontSize = e.Graphics.MeasureString(examName, dataFont);
+            SizeF titleFontSize = e.Graphics.MeasureString("考试", titleFont);
+            SizeF headFontSize = e.Graphics.MeasureString("考试", headFont);
+            SizeF dataFontSize = e.Graphics.MeasureString("考试", dataFont);
 
             //计算当前的宽度和高度
             int pageWidth = e.MarginBounds.Width;
@@ -493,7 +499,7 @@ namespace ShiShiBianPai
             int headTop = pageT + (int)(titleFontSize.Height + headFontSize.Height);
             int headLeft = pageL;
             int labelTopSpace = 0;
-            int headHeight = pageHeight - (int)(titleFontSize.Height + labelTopSpace);
+            int headHeight = pageHeight - (int)(titleFontSize.Height + headFontSize.Height + labelTopSpace);
             int headRowSpaceFor = 8;
             int headCellHeight = 0;
             //整列宽数组
@@ -568,9 +574,9 @@ namespace ShiShiBianPai
 
         public void genModal_GaiKuang(PrintPageEventArgs e)
         {
-            SizeF titleFontSize = e.Graphics.MeasureString(examName, titleFont);
-            SizeF headFontSize = e.Graphics.MeasureString(examName, headFont);
-            SizeF dataFontSize = e.Graphics.MeasureString(examName, dataFont);
+            SizeF titleFontSize = e.Graphics.MeasureString("考试", titleFont);
+            SizeF headFontSize = e.Graphics.MeasureString("考试", headFont);
+            SizeF dataFontSize = e.Graphics.MeasureString("考试", dataFont);
 
             //计算当前的宽度和高度
             int pageWidth = e.MarginBounds.Width;
