@@ -103,8 +103,8 @@ namespace ShiShiBianPai
         private class GridTable
         {
             public Cell TitleCell;
-            public List<Cell> headCellls;
-            public List<Cell> rowCellls;
+            public List<Cell> headCells;
+            public List<Cell> rowCells;
             public int tableCount;
             public int tableRowCount;
             public int tableSpace;
@@ -222,7 +222,7 @@ namespace ShiShiBianPai
             List<double> colWidths = calColWidth(rdDataCols, rdHeadCols, e.Graphics);
 
             //计算表头
-            List<Cell> headCellls = new List<Cell>();
+            List<Cell> headCells = new List<Cell>();
             int headWidth = pageWidth;
             if (gridTable.tableCount > 1)
                 headWidth = (pageWidth - gridTable.tableSpace * (gridTable.tableCount - 1)) / gridTable.tableCount;
@@ -247,15 +247,15 @@ namespace ShiShiBianPai
                 hCell.text = rdHeadCols[Array.IndexOf(rdDataCols, colName)];
                 hCell.font = headFont;
                 hCell.backBrush = Brushes.WhiteSmoke;
-                headCellls.Add(hCell);
+                headCells.Add(hCell);
 
                 ccLeft += colWidth[Array.IndexOf(rdDataCols, colName)];
             }
-            gridTable.headCellls = headCellls;
+            gridTable.headCells = headCells;
 
             //计算每一行
             headRowSpaceFor = 4;  //Cell行距
-            List<Cell> rowCellls = new List<Cell>();
+            List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
 
             // Rows per table column: remaining height after the header divided by row height,
@@ -274,11 +274,11 @@ namespace ShiShiBianPai
                 dataCell.fieldName = colName;
                 dataCell.font = dataFont;
 
-                rowCellls.Add(dataCell);
+                rowCells.Add(dataCell);
 
                 headLeft = headLeft + colWidth[Array.IndexOf(rdDataCols, colName)];
             }
-            gridTable.rowCellls = rowCellls;
+            gridTable.rowCells = rowCells;
         }
 
         public void genModal_ShiShi(PrintPageEventArgs e)
@@ -309,7 +309,7 @@ namespace ShiShiBianPai
             List<double> colWidths = calColWidth(rdDataCols, rdHeadCols, e.Graphics);
 
             //计算表头
-            List<Cell> headCellls = new List<Cell>();
+            List<Cell> headCells = new List<Cell>();
             int headWidth = pageWidth;
             if (gridTable.tableCount > 1)
                 headWidth = (pageWidth - gridTable.tableSpace * (gridTable.tableCount - 1)) / gridTable.tableCount;
@@ -331,15 +331,15 @@ namespace ShiShiBianPai
                 hCell.text = rdHeadCols[Array.IndexOf(rdDataCols, colName)];
                 hCell.font = headFont;
                 hCell.backBrush = Brushes.WhiteSmoke;
-                headCellls.Add(hCell);
+                headCells.Add(hCell);
 
                 ccLeft += colWidth[Array.IndexOf(rdDataCols, colName)];
             }
-            gridTable.headCellls = headCellls;
+            gridTable.headCells = headCells;
 
             //计算每一行
             headRowSpaceFor = 4;  //Cell行距
-            List<Cell> rowCellls = new List<Cell>();
+            List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
 
             gridTable.tableRowCount = ((int)headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
@@ -355,11 +355,11 @@ namespace ShiShiBianPai
                 dataCell.fieldName = colName;
                 dataCell.font = dataFont;
 
-                rowCellls.Add(dataCell);
+                rowCells.Add(dataCell);
 
                 headLeft = headLeft + colWidth[Array.IndexOf(rdDataCols, colName)];
             }
-            gridTable.rowCellls = rowCellls;
+            gridTable.rowCells = rowCells;
         }
 
         public void genModal_BiaoQian(PrintPageEventArgs e)
@@ -387,7 +387,7 @@ namespace ShiShiBianPai
             //not need to calc width , col num is fixed
 
             //计算表头
-            List<Cell> headCellls = new List<Cell>();
+            List<Cell> headCells = new List<Cell>();
             int headWidth = pageWidth;
             if (gridTable.tableCount > 1)   //多列时，去掉列间距占用的空间  宽度不去掉tableSpace，应该没有太多影响
                 headWidth = (pageWidth - gridTable.tableSpace * (gridTable.tableCount - 1)) / gridTable.tableCount;
@@ -409,7 +409,7 @@ namespace ShiShiBianPai
             //每一行
             Cell dataCell = new Cell();
             headRowSpaceFor = 2;  //Cell行距
-            List<Cell> rowCellls = new List<Cell>();
+            List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
             //每个标签高度
             headCellHeight = dataRowCellHeight * 4;            //按标签高度计算标签总行数
@@ -428,7 +428,7 @@ namespace ShiShiBianPai
             dataCell.text = " 座位号：{0}";
             dataCell.fieldName = "ZuoWeiHao";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             ccTop = ccTop + dataRowCellHeight;
 
             //第2行
@@ -437,7 +437,7 @@ namespace ShiShiBianPai
             dataCell.text = " 考  号：{0}";
             dataCell.fieldName = "KaoHao";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             ccTop = ccTop + dataRowCellHeight;
 
             //第3行
@@ -446,7 +446,7 @@ namespace ShiShiBianPai
             dataCell.text = " 姓  名：{0}";
             dataCell.fieldName = "XingMin";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             ccTop = ccTop + dataRowCellHeight;
 
             //第4行
@@ -455,10 +455,10 @@ namespace ShiShiBianPai
             dataCell.text = " 班  级：{0}";
             dataCell.fieldName = "BanJi";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             ccTop = ccTop + dataRowCellHeight;
 
-            gridTable.rowCellls = rowCellls;
+            gridTable.rowCells = rowCells;
         }
 
         /// <summary>
@@ -491,7 +491,7 @@ namespace ShiShiBianPai
             //not need to calc width , col num is fixed
 
             //计算表头
-            List<Cell> headCellls = new List<Cell>();
+            List<Cell> headCells = new List<Cell>();
             int headWidth = pageWidth;
             if (gridTable.tableCount > 1)   //多列时，去掉列间距占用的空间  宽度不去掉tableSpace，应该没有太多影响
                 headWidth = (pageWidth - gridTable.tableSpace * (gridTable.tableCount - 1)) / gridTable.tableCount;
@@ -511,7 +511,7 @@ namespace ShiShiBianPai
             //每一行
             Cell dataCell = new Cell();
             headRowSpaceFor = 2;  //Cell行距
-            List<Cell> rowCellls = new List<Cell>();
+            List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
             //每个标签高度
             headCellHeight = dataRowCellHeight * 4;            //按标签高度计算标签总行数
@@ -532,7 +532,7 @@ namespace ShiShiBianPai
             // across all four text lines.
             Font zzhFont = new Font(new FontFamily("黑体"), 30, FontStyle.Bold);
             dataCell.font = zzhFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
 
 
             dataCell = new Cell();
@@ -540,7 +540,7 @@ namespace ShiShiBianPai
             dataCell.text = " 考号：{0}";
             dataCell.fieldName = "KaoHao";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             // Only the text cells move ccTop down; the seat-number cell above keeps the label's
             // top position.
             ccTop = ccTop + dataRowCellHeight;
@@ -550,7 +550,7 @@ namespace ShiShiBianPai
             dataCell.text = " 姓名：{0}";
             dataCell.fieldName = "XingMin";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             ccTop = ccTop + dataRowCellHeight;
 
             dataCell = new Cell();
@@ -558,7 +558,7 @@ namespace ShiShiBianPai
             dataCell.text = " 班级：{0}";
             dataCell.fieldName = "BanJi";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             ccTop = ccTop + dataRowCellHeight;
 
             dataCell = new Cell();
@@ -566,10 +566,10 @@ namespace ShiShiBianPai
             dataCell.text = " 科目：{0}";
             dataCell.fieldName = "KeMu";
             dataCell.font = dataFont;
-            rowCellls.Add(dataCell);
+            rowCells.Add(dataCell);
             ccTop = ccTop + dataRowCellHeight;
 
-            gridTable.rowCellls = rowCellls;
+            gridTable.rowCells = rowCells;
         }
 
         public void genModal_GaiKuang(PrintPageEventArgs e)
@@ -602,7 +602,7 @@ namespace ShiShiBianPai
             List<double> colWidths = calColWidth(rdDataCols, rdHeadCols, e.Graphics);
 
             //计算表头
-            List<Cell> headCellls = new List<Cell>();
+            List<Cell> headCells = new List<Cell>();
             int headWidth = pageWidth;
             if (gridTable.tableCount > 1)
                 headWidth = (pageWidth - gridTable.tableSpace * (gridTable.tableCount - 1)) / gridTable.tableCount;
@@ -624,15 +624,15 @@ namespace ShiShiBianPai
                 hCell.text = rdHeadCols[Array.IndexOf(rdDataCols, colName)];
                 hCell.font = headFont;
                 hCell.backBrush = Brushes.WhiteSmoke;
-                headCellls.Add(hCell);
+                headCells.Add(hCell);
 
                 ccLeft += colWidth[Array.IndexOf(rdDataCols, colName)];
             }
-            gridTable.headCellls = headCellls;
+            gridTable.headCells = headCells;
 
             //计算每一行
             headRowSpaceFor = 4;  //Cell行距
-            List<Cell> rowCellls = new List<Cell>();
+            List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
 
             gridTable.tableRowCount = ((int)headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
@@ -648,11 +648,11 @@ namespace ShiShiBianPai
                 dataCell.fieldName = colName;
                 dataCell.font = dataFont;
 
-                rowCellls.Add(dataCell);
+                rowCells.Add(dataCell);
 
                 headLeft = headLeft + colWidth[Array.IndexOf(rdDataCols, colName)];
             }
-            gridTable.rowCellls = rowCellls;
+            gridTable.rowCells = rowCells;
         }
         /// <summary>
         /// 根据年级，获得按班级排序的考生编排数据
@@ -752,7 +752,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //多行时每一行的表头高度-列头高度相同
-                int eachHeadWidth = gridTable.headCellls.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
+                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
                 //先打印头行
                 for (int k = 0; k < gridTable.tableCount; k++)
                 {
@@ -763,10 +763,10 @@ namespace ShiShiBianPai
                     }
                     //表头打印
                     //这里得到当前宽度，标题高度等
-                    for (int j = 0; j < gridTable.headCellls.Count; j++)
+                    for (int j = 0; j < gridTable.headCells.Count; j++)
                     {
-                        Rectangle rectt = new Rectangle(gridTable.headCellls[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCellls[j].rect.Top, gridTable.headCellls[j].rect.Width, gridTable.headCellls[j].rect.Height);
-                        Cell TitleCell = (Cell)gridTable.headCellls[j].Clone();//原始克隆
+                        Rectangle rectt = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
+                        Cell TitleCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
                         TitleCell.rect = rectt;
 
                         printCell(TitleCell, e.Graphics, drawFormat, true, true);
@@ -775,7 +775,7 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCellls[0].rect.Top;
+                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //计算每张打印表的数据
                         while (curDataRowIdx < printData.Rows.Count)
                         {
@@ -821,18 +821,18 @@ namespace ShiShiBianPai
                             }
                             else
                             {
-                                for (int j = 0; j < gridTable.rowCellls.Count; j++)
+                                for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //top 等于第一行的top+curRow*height
-                                    Rectangle rectt = new Rectangle(gridTable.rowCellls[j].rect.Left + dataColLeft, gridTable.rowCellls[j].rect.Top + curPrintRowIdx * gridTable.rowCellls[j].rect.Height, gridTable.rowCellls[j].rect.Width, gridTable.rowCellls[j].rect.Height);
+                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
                                     // Cells with an empty fieldName print blank, so a template
                                     // with fixed text and no field would show nothing.
-                                    if (gridTable.rowCellls[j].fieldName != "")
-                                        strText = string.Format(gridTable.rowCellls[j].text, printData.Rows[curDataRowIdx][gridTable.rowCellls[j].fieldName].ToString());
+                                    if (gridTable.rowCells[j].fieldName != "")
+                                        strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCellls[j].Clone();
+                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
                                     TitleCell.text = strText;
                                     TitleCell.rect = rectt;
 
@@ -897,7 +897,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //多行时每一行的表头高度-列头高度相同
-                int eachHeadWidth = gridTable.headCellls.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
+                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
                 //先打印头行
                 for (int k = 0; k < gridTable.tableCount; k++)
                 {
@@ -908,10 +908,10 @@ namespace ShiShiBianPai
                     }
                     //表头打印
                     //这里得到当前宽度，标题高度等
-                    for (int j = 0; j < gridTable.headCellls.Count; j++)
+                    for (int j = 0; j < gridTable.headCells.Count; j++)
                     {
-                        Rectangle rectt = new Rectangle(gridTable.headCellls[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCellls[j].rect.Top, gridTable.headCellls[j].rect.Width, gridTable.headCellls[j].rect.Height);
-                        Cell TitleCell = (Cell)gridTable.headCellls[j].Clone();//原始克隆
+                        Rectangle rectt = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
+                        Cell TitleCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
                         TitleCell.rect = rectt;
 
                         printCell(TitleCell, e.Graphics, drawFormat, true, true);
@@ -920,7 +920,7 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCellls[0].rect.Top;
+                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //计算每张打印表的数据
                         while (curDataRowIdx < printData.Rows.Count)
                         {
@@ -963,16 +963,16 @@ namespace ShiShiBianPai
                             }
                             else
                             {
-                                for (int j = 0; j < gridTable.rowCellls.Count; j++)
+                                for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //top 等于第一行的top+curRow*height
-                                    Rectangle rectt = new Rectangle(gridTable.rowCellls[j].rect.Left + dataColLeft, gridTable.rowCellls[j].rect.Top + curPrintRowIdx * gridTable.rowCellls[j].rect.Height, gridTable.rowCellls[j].rect.Width, gridTable.rowCellls[j].rect.Height);
+                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
-                                    if (gridTable.rowCellls[j].fieldName != "")
-                                        strText = string.Format(gridTable.rowCellls[j].text, printData.Rows[curDataRowIdx][gridTable.rowCellls[j].fieldName].ToString());
+                                    if (gridTable.rowCells[j].fieldName != "")
+                                        strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCellls[j].Clone();
+                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
                                     TitleCell.text = strText;
                                     TitleCell.rect = rectt;
 
@@ -1025,7 +1025,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //多行时每一行的表头高度-列头高度相同
-                int eachHeadWidth = gridTable.headCellls.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
+                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
                 //先打印头行
                 for (int k = 0; k < gridTable.tableCount; k++)
                 {
@@ -1036,10 +1036,10 @@ namespace ShiShiBianPai
                     }
                     //表头打印
                     //这里得到当前宽度，标题高度等
-                    for (int j = 0; j < gridTable.headCellls.Count; j++)
+                    for (int j = 0; j < gridTable.headCells.Count; j++)
                     {
-                        Rectangle rectt = new Rectangle(gridTable.headCellls[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCellls[j].rect.Top, gridTable.headCellls[j].rect.Width, gridTable.headCellls[j].rect.Height);
-                        Cell TitleCell = (Cell)gridTable.headCellls[j].Clone();//原始克隆
+                        Rectangle rectt = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
+                        Cell TitleCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
                         TitleCell.rect = rectt;
 
                         printCell(TitleCell, e.Graphics, drawFormat, true, true);
@@ -1048,7 +1048,7 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCellls[0].rect.Top;
+                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //计算每张打印表的数据
                         while (curDataRowIdx < printData.Rows.Count)
                         {
@@ -1073,16 +1073,16 @@ namespace ShiShiBianPai
                             }
                             else
                             {
-                                for (int j = 0; j < gridTable.rowCellls.Count; j++)
+                                for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //top 等于第一行的top+curRow*height
-                                    Rectangle rectt = new Rectangle(gridTable.rowCellls[j].rect.Left + dataColLeft, gridTable.rowCellls[j].rect.Top + curPrintRowIdx * gridTable.rowCellls[j].rect.Height, gridTable.rowCellls[j].rect.Width, gridTable.rowCellls[j].rect.Height);
+                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
-                                    if (gridTable.rowCellls[j].fieldName != "")
-                                        strText = string.Format(gridTable.rowCellls[j].text, printData.Rows[curDataRowIdx][gridTable.rowCellls[j].fieldName].ToString());
+                                    if (gridTable.rowCells[j].fieldName != "")
+                                        strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCellls[j].Clone();
+                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
                                     TitleCell.text = strText;
                                     TitleCell.rect = rectt;
 
@@ -1143,7 +1143,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //每个标签的宽度
-                int eachHeadWidth = gridTable.rowCellls[0].rect.Width;
+                int eachHeadWidth = gridTable.rowCells[0].rect.Width;
                 for (int k = 0; k < gridTable.tableCount ; k++)
                 {
                     //k为列数,多列，对每一列而言
@@ -1155,7 +1155,7 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCellls[0].rect.Top;
+                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //标签仅左对齐
                         drawFormat.Alignment = StringAlignment.Near;
 
@@ -1199,16 +1199,16 @@ namespace ShiShiBianPai
                             }
                             else
                             {
-                                for (int j = 0; j < gridTable.rowCellls.Count; j++)
+                                for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //每个标签格式
-                                    Rectangle rectt = new Rectangle(gridTable.rowCellls[j].rect.Left + dataColLeft, gridTable.rowCellls[j].rect.Top + curPrintRowIdx * (gridTable.rowCellls[j].rect.Height * gridTable.rowCellls.Count + gridTable.rowSpace), gridTable.rowCellls[j].rect.Width, gridTable.rowCellls[j].rect.Height);
+                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * (gridTable.rowCells[j].rect.Height * gridTable.rowCells.Count + gridTable.rowSpace), gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
-                                    if (gridTable.rowCellls[j].fieldName != "")
-                                        strText = string.Format(gridTable.rowCellls[j].text, printData.Rows[curDataRowIdx][gridTable.rowCellls[j].fieldName].ToString());
+                                    if (gridTable.rowCells[j].fieldName != "")
+                                        strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCellls[j].Clone();
+                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
                                     TitleCell.text = strText;
                                     TitleCell.rect = rectt;
 
@@ -1272,7 +1272,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //每个标签的宽度
-                int eachHeadWidth = gridTable.rowCellls[0].rect.Width+ gridTable.rowCellls[1].rect.Width;//注意：为了宽度与格子序号相同，只取1 2两格的宽度
+                int eachHeadWidth = gridTable.rowCells[0].rect.Width+ gridTable.rowCells[1].rect.Width;//注意：为了宽度与格子序号相同，只取1 2两格的宽度
                 for (int k = 0; k < gridTable.tableCount; k++)
                 {
                     //k为列数,多列，对每一列而言
@@ -1284,7 +1284,7 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCellls[0].rect.Top;
+                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //标签仅左对齐
                         drawFormat.Alignment = StringAlignment.Near;
 
@@ -1330,16 +1330,16 @@ namespace ShiShiBianPai
                             }
                             else
                             {
-                                for (int j = 0; j < gridTable.rowCellls.Count; j++)
+                                for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //每个标签格式
-                                    Rectangle rectt = new Rectangle(gridTable.rowCellls[j].rect.Left + dataColLeft, gridTable.rowCellls[j].rect.Top + curPrintRowIdx * (gridTable.rowCellls[0].rect.Height + gridTable.rowSpace), gridTable.rowCellls[j].rect.Width, gridTable.rowCellls[j].rect.Height);
+                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * (gridTable.rowCells[0].rect.Height + gridTable.rowSpace), gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
-                                    if (gridTable.rowCellls[j].fieldName != "")
-                                        strText = string.Format(gridTable.rowCellls[j].text, printData.Rows[curDataRowIdx][gridTable.rowCellls[j].fieldName].ToString());
+                                    if (gridTable.rowCells[j].fieldName != "")
+                                        strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCellls[j].Clone();
+                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
                                     TitleCell.text = strText;
                                     TitleCell.rect = rectt;
                                     // drawFormat is shared across cells, so the alignment is set
