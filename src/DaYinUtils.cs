@@ -212,8 +212,8 @@ namespace ShiShiBianPai
 
 
             //计算测试名
-            Rectangle rect1 = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
-            gridTable.TitleCell = new Cell(rect1, "{0}{1}班座位安排表", Pens.Black, titleFont, Brushes.Black, Brushes.White);
+            Rectangle titleRect = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
+            gridTable.TitleCell = new Cell(titleRect, "{0}{1}班座位安排表", Pens.Black, titleFont, Brushes.Black, Brushes.White);
 
 
             //预计算列宽
@@ -300,8 +300,8 @@ namespace ShiShiBianPai
 
 
             //计算测试名
-            Rectangle rect1 = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
-            gridTable.TitleCell = new Cell(rect1, "{0} {1}({2})[{3}]考场座位安排表", Pens.Black, titleFont, Brushes.Black, Brushes.White);
+            Rectangle titleRect = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
+            gridTable.TitleCell = new Cell(titleRect, "{0} {1}({2})[{3}]考场座位安排表", Pens.Black, titleFont, Brushes.Black, Brushes.White);
 
             //预计算列宽
             string[] rdDataCols = { "ZuoWeiHao", "KaoHao", "XingMin", "BanJi" };
@@ -380,8 +380,8 @@ namespace ShiShiBianPai
             gridTable.rowSpace = 16;
 
             //计算测试名
-            Rectangle rect1 = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
-            gridTable.TitleCell = new Cell(rect1, "{0} {1}（{2}）考场座位标签", Pens.Black, titleFont, Brushes.Black, Brushes.White);
+            Rectangle titleRect = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
+            gridTable.TitleCell = new Cell(titleRect, "{0} {1}（{2}）考场座位标签", Pens.Black, titleFont, Brushes.Black, Brushes.White);
 
 
             //not need to calc width , col num is fixed
@@ -484,8 +484,8 @@ namespace ShiShiBianPai
             gridTable.tableSpace = Utils.MM2Inch(3);
 
             //计算测试名
-            Rectangle rect1 = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
-            gridTable.TitleCell = new Cell(rect1, "{0} {1}({2})[{3}]考场座位标签", Pens.Black, titleFont, Brushes.Black, Brushes.White);
+            Rectangle titleRect = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
+            gridTable.TitleCell = new Cell(titleRect, "{0} {1}({2})[{3}]考场座位标签", Pens.Black, titleFont, Brushes.Black, Brushes.White);
 
 
             //not need to calc width , col num is fixed
@@ -592,8 +592,8 @@ namespace ShiShiBianPai
 
 
             //计算测试名
-            Rectangle rect1 = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
-            gridTable.TitleCell = new Cell(rect1, "{0}考场安排概况表", Pens.Black, titleFont, Brushes.Black, Brushes.White);
+            Rectangle titleRect = new Rectangle(pageL, pageT, pageWidth, (int)titleFontSize.Height + 10);
+            gridTable.TitleCell = new Cell(titleRect, "{0}考场安排概况表", Pens.Black, titleFont, Brushes.Black, Brushes.White);
 
 
             //预计算列宽
@@ -739,14 +739,14 @@ namespace ShiShiBianPai
                 }
 
                 //打印抬头Cell
-                Cell TitleCell1 = (Cell)gridTable.TitleCell.Clone();
+                Cell titleCell = (Cell)gridTable.TitleCell.Clone();
                 // The title template takes as many placeholders as titleVars holds; adding a "{n}"
                 // to the template requires adding an entry to titleVars in the reset block.
-                TitleCell1.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
+                titleCell.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
                 StringFormat drawFormat = new StringFormat();//打印的时候数据的模式
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Near;
-                printCell(TitleCell1, e.Graphics, drawFormat, false, false);
+                printCell(titleCell, e.Graphics, drawFormat, false, false);
 
                 //打印表头
                 drawFormat.LineAlignment = StringAlignment.Center;
@@ -765,11 +765,11 @@ namespace ShiShiBianPai
                     //这里得到当前宽度，标题高度等
                     for (int j = 0; j < gridTable.headCells.Count; j++)
                     {
-                        Rectangle rectt = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
-                        Cell TitleCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
-                        TitleCell.rect = rectt;
+                        Rectangle cellRect = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
+                        Cell headCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
+                        headCell.rect = cellRect;
 
-                        printCell(TitleCell, e.Graphics, drawFormat, true, true);
+                        printCell(headCell, e.Graphics, drawFormat, true, true);
                     }
 
                     {
@@ -824,7 +824,7 @@ namespace ShiShiBianPai
                                 for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //top 等于第一行的top+curRow*height
-                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
+                                    Rectangle cellRect = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
                                     // Cells with an empty fieldName print blank, so a template
                                     // with fixed text and no field would show nothing.
@@ -832,11 +832,11 @@ namespace ShiShiBianPai
                                         strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
-                                    TitleCell.text = strText;
-                                    TitleCell.rect = rectt;
+                                    Cell dataCell = (Cell)gridTable.rowCells[j].Clone();
+                                    dataCell.text = strText;
+                                    dataCell.rect = cellRect;
 
-                                    printCell(TitleCell, e.Graphics, drawFormat, true, false);
+                                    printCell(dataCell, e.Graphics, drawFormat, true, false);
                                 }
 
                                 curPrintRowIdx++;
@@ -885,12 +885,12 @@ namespace ShiShiBianPai
                 }
 
                 //打印抬头Cell
-                Cell TitleCell1 = (Cell)gridTable.TitleCell.Clone();
-                TitleCell1.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
+                Cell titleCell = (Cell)gridTable.TitleCell.Clone();
+                titleCell.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
                 StringFormat drawFormat = new StringFormat();//打印的时候数据的模式
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Near;
-                printCell(TitleCell1, e.Graphics, drawFormat, false, false);
+                printCell(titleCell, e.Graphics, drawFormat, false, false);
 
 
                 //打印表头
@@ -910,11 +910,11 @@ namespace ShiShiBianPai
                     //这里得到当前宽度，标题高度等
                     for (int j = 0; j < gridTable.headCells.Count; j++)
                     {
-                        Rectangle rectt = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
-                        Cell TitleCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
-                        TitleCell.rect = rectt;
+                        Rectangle cellRect = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
+                        Cell headCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
+                        headCell.rect = cellRect;
 
-                        printCell(TitleCell, e.Graphics, drawFormat, true, true);
+                        printCell(headCell, e.Graphics, drawFormat, true, true);
                     }
 
                     {
@@ -966,17 +966,17 @@ namespace ShiShiBianPai
                                 for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //top 等于第一行的top+curRow*height
-                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
+                                    Rectangle cellRect = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
                                     if (gridTable.rowCells[j].fieldName != "")
                                         strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
-                                    TitleCell.text = strText;
-                                    TitleCell.rect = rectt;
+                                    Cell dataCell = (Cell)gridTable.rowCells[j].Clone();
+                                    dataCell.text = strText;
+                                    dataCell.rect = cellRect;
 
-                                    printCell(TitleCell, e.Graphics, drawFormat, true, false);
+                                    printCell(dataCell, e.Graphics, drawFormat, true, false);
                                 }
 
                                 curPrintRowIdx++;
@@ -1013,12 +1013,12 @@ namespace ShiShiBianPai
             if (curDataRowIdx < printData.Rows.Count)
             {
                 //打印抬头Cell
-                Cell TitleCell1 = (Cell)gridTable.TitleCell.Clone();
-                TitleCell1.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
+                Cell titleCell = (Cell)gridTable.TitleCell.Clone();
+                titleCell.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
                 StringFormat drawFormat = new StringFormat();//打印的时候数据的模式
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Near;
-                printCell(TitleCell1, e.Graphics, drawFormat, false, false);
+                printCell(titleCell, e.Graphics, drawFormat, false, false);
 
 
                 //打印表头
@@ -1038,11 +1038,11 @@ namespace ShiShiBianPai
                     //这里得到当前宽度，标题高度等
                     for (int j = 0; j < gridTable.headCells.Count; j++)
                     {
-                        Rectangle rectt = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
-                        Cell TitleCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
-                        TitleCell.rect = rectt;
+                        Rectangle cellRect = new Rectangle(gridTable.headCells[j].rect.Left + (eachHeadWidth + gridTable.tableSpace) * k, gridTable.headCells[j].rect.Top, gridTable.headCells[j].rect.Width, gridTable.headCells[j].rect.Height);
+                        Cell headCell = (Cell)gridTable.headCells[j].Clone();//原始克隆
+                        headCell.rect = cellRect;
 
-                        printCell(TitleCell, e.Graphics, drawFormat, true, true);
+                        printCell(headCell, e.Graphics, drawFormat, true, true);
                     }
 
                     {
@@ -1076,17 +1076,17 @@ namespace ShiShiBianPai
                                 for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //top 等于第一行的top+curRow*height
-                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
+                                    Rectangle cellRect = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * gridTable.rowCells[j].rect.Height, gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
                                     if (gridTable.rowCells[j].fieldName != "")
                                         strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
-                                    TitleCell.text = strText;
-                                    TitleCell.rect = rectt;
+                                    Cell dataCell = (Cell)gridTable.rowCells[j].Clone();
+                                    dataCell.text = strText;
+                                    dataCell.rect = cellRect;
 
-                                    printCell(TitleCell, e.Graphics, drawFormat, true, false);
+                                    printCell(dataCell, e.Graphics, drawFormat, true, false);
                                 }
 
                                 curPrintRowIdx++;
@@ -1132,12 +1132,12 @@ namespace ShiShiBianPai
                 }
 
                 //打印抬头Cell
-                Cell TitleCell1 = (Cell)gridTable.TitleCell.Clone();
-                TitleCell1.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
+                Cell titleCell = (Cell)gridTable.TitleCell.Clone();
+                titleCell.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
                 StringFormat drawFormat = new StringFormat();//打印的时候数据的模式
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Near;
-                printCell(TitleCell1, e.Graphics, drawFormat, false, false);
+                printCell(titleCell, e.Graphics, drawFormat, false, false);
 
 
                 drawFormat.LineAlignment = StringAlignment.Center;
@@ -1202,17 +1202,17 @@ namespace ShiShiBianPai
                                 for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //每个标签格式
-                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * (gridTable.rowCells[j].rect.Height * gridTable.rowCells.Count + gridTable.rowSpace), gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
+                                    Rectangle cellRect = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * (gridTable.rowCells[j].rect.Height * gridTable.rowCells.Count + gridTable.rowSpace), gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
                                     if (gridTable.rowCells[j].fieldName != "")
                                         strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
-                                    TitleCell.text = strText;
-                                    TitleCell.rect = rectt;
+                                    Cell dataCell = (Cell)gridTable.rowCells[j].Clone();
+                                    dataCell.text = strText;
+                                    dataCell.rect = cellRect;
 
-                                    printCell(TitleCell, e.Graphics, drawFormat, true, false);
+                                    printCell(dataCell, e.Graphics, drawFormat, true, false);
                                 }
 
                                 curPrintRowIdx++;
@@ -1261,12 +1261,12 @@ namespace ShiShiBianPai
                 }
 
                 //打印抬头Cell
-                Cell TitleCell1 = (Cell)gridTable.TitleCell.Clone();
-                TitleCell1.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
+                Cell titleCell = (Cell)gridTable.TitleCell.Clone();
+                titleCell.text = string.Format(gridTable.TitleCell.text, titleVars.ToArray());
                 StringFormat drawFormat = new StringFormat();//打印的时候数据的模式
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Near;
-                printCell(TitleCell1, e.Graphics, drawFormat, false, false);
+                printCell(titleCell, e.Graphics, drawFormat, false, false);
 
 
                 drawFormat.LineAlignment = StringAlignment.Center;
@@ -1333,15 +1333,15 @@ namespace ShiShiBianPai
                                 for (int j = 0; j < gridTable.rowCells.Count; j++)
                                 {
                                     //每个标签格式
-                                    Rectangle rectt = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * (gridTable.rowCells[0].rect.Height + gridTable.rowSpace), gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
+                                    Rectangle cellRect = new Rectangle(gridTable.rowCells[j].rect.Left + dataColLeft, gridTable.rowCells[j].rect.Top + curPrintRowIdx * (gridTable.rowCells[0].rect.Height + gridTable.rowSpace), gridTable.rowCells[j].rect.Width, gridTable.rowCells[j].rect.Height);
                                     string strText = "";
                                     if (gridTable.rowCells[j].fieldName != "")
                                         strText = string.Format(gridTable.rowCells[j].text, printData.Rows[curDataRowIdx][gridTable.rowCells[j].fieldName].ToString());
 
                                     //克隆
-                                    Cell TitleCell = (Cell)gridTable.rowCells[j].Clone();
-                                    TitleCell.text = strText;
-                                    TitleCell.rect = rectt;
+                                    Cell dataCell = (Cell)gridTable.rowCells[j].Clone();
+                                    dataCell.text = strText;
+                                    dataCell.rect = cellRect;
                                     // drawFormat is shared across cells, so the alignment is set
                                     // for every cell: centered for the seat number, left for the
                                     // other lines.
@@ -1356,7 +1356,7 @@ namespace ShiShiBianPai
                                         drawFormat.Alignment = StringAlignment.Near;
                                     }
 
-                                    printCell(TitleCell, e.Graphics, drawFormat, true, false);
+                                    printCell(dataCell, e.Graphics, drawFormat, true, false);
                                 }
 
                                 curPrintRowIdx++;
