@@ -96,7 +96,7 @@ namespace ShiShiBianPai
             {
                 // Shallow copy: the font, pen and brushes are shared with the template, only rect
                 // and text are changed on the copy.
-                return (Cell)this.MemberwiseClone();
+                return this.MemberwiseClone();
             }
         }
 
@@ -238,7 +238,7 @@ namespace ShiShiBianPai
             int[] colWidth = { (int)(colWidths[0] * headWidth), (int)(colWidths[1] * headWidth),(int)(colWidths[2] * headWidth), (int)(colWidths[3] * headWidth), (int)(colWidths[4] * headWidth), (int)(colWidths[5] * headWidth) };
 
             int ccLeft = headLeft;
-            int ccTop = headTop + 0;
+            int ccTop = headTop;
             foreach (string colName in rdDataCols)
             {
                 Cell hCell = new Cell();
@@ -260,8 +260,7 @@ namespace ShiShiBianPai
 
             // Rows per table column: remaining height after the header divided by row height,
             // rounded down.
-            gridTable.tableRowCount = ((int)headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
-            headLeft = headLeft + 0;
+            gridTable.tableRowCount = (headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
 
             headTop = headTop + headCellHeight;
 
@@ -323,7 +322,7 @@ namespace ShiShiBianPai
             int[] colWidth = { (int)(colWidths[0] * headWidth), (int)(colWidths[1] * headWidth), (int)(colWidths[2] * headWidth), (int)(colWidths[3] * headWidth) };
 
             int ccLeft = headLeft;
-            int ccTop = headTop + 0;
+            int ccTop = headTop;
             foreach (string colName in rdDataCols)
             {
                 Cell hCell = new Cell();
@@ -342,8 +341,7 @@ namespace ShiShiBianPai
             List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
 
-            gridTable.tableRowCount = ((int)headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
-            headLeft = headLeft + 0;
+            gridTable.tableRowCount = (headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
 
             headTop = headTop + headCellHeight;
 
@@ -398,25 +396,23 @@ namespace ShiShiBianPai
             // Label layouts have no header row, but labels start one header-font height below the
             // title, as headTop does, so both heights are subtracted.
             int headHeight = pageHeight - (int)(titleFontSize.Height + headFontSize.Height + labelTopSpace);
-            int headRowSpaceFor = 8;
-            int headCellHeight = 0;
             //整列宽数组
             int[] colWidth = { headWidth, headWidth, headWidth, headWidth };
 
             int ccLeft = headLeft;
-            int ccTop = headTop + 0;
+            int ccTop = headTop;
 
             //每一行
-            Cell dataCell = new Cell();
-            headRowSpaceFor = 2;  //Cell行距
+            Cell dataCell;
+            int headRowSpaceFor = 2;  //Cell行距
             List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
             //每个标签高度
-            headCellHeight = dataRowCellHeight * 4;            //按标签高度计算标签总行数
+            int labelHeight = dataRowCellHeight * 4;            //按标签高度计算标签总行数
             // Adding rowSpace to the numerator lets the last label omit its trailing gap: n labels
             // need n*h + (n-1)*gap. With 700 usable height, label height 80 and gap 16:
             // (700+16)/96 = 7 labels.
-            gridTable.tableRowCount = (headHeight - labelTopSpace + gridTable.rowSpace) / (headCellHeight + gridTable.rowSpace);//每页行数 
+            gridTable.tableRowCount = (headHeight - labelTopSpace + gridTable.rowSpace) / (labelHeight + gridTable.rowSpace);//每页行数 
             //Left不变
             ccLeft = headLeft;
             //Top等于表标题行高
@@ -500,24 +496,22 @@ namespace ShiShiBianPai
             int headLeft = pageL;
             int labelTopSpace = 0;
             int headHeight = pageHeight - (int)(titleFontSize.Height + headFontSize.Height + labelTopSpace);
-            int headRowSpaceFor = 8;
-            int headCellHeight = 0;
             //整列宽数组
             int[] colWidth = { (int)(0.3f * headWidth), (int)(0.7f * headWidth), (int)(0.7f * headWidth), (int)(0.7f * headWidth), (int)(0.7f * headWidth) };
 
             int ccLeft = headLeft;
-            int ccTop = headTop + 0;
+            int ccTop = headTop;
 
             //每一行
-            Cell dataCell = new Cell();
-            headRowSpaceFor = 2;  //Cell行距
+            Cell dataCell;
+            int headRowSpaceFor = 2;  //Cell行距
             List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
             //每个标签高度
-            headCellHeight = dataRowCellHeight * 4;            //按标签高度计算标签总行数
+            int labelHeight = dataRowCellHeight * 4;            //按标签高度计算标签总行数
             // Same count as label 1 but with the smaller rowSpace of 8 set above; each label is
             // four data rows tall, the seat-number cell spans all four.
-            gridTable.tableRowCount = (headHeight - labelTopSpace + gridTable.rowSpace) / (headCellHeight + gridTable.rowSpace);//每页行数 
+            gridTable.tableRowCount = (headHeight - labelTopSpace + gridTable.rowSpace) / (labelHeight + gridTable.rowSpace);//每页行数 
             //Left不变
             ccLeft = headLeft;
             //Top等于表标题行高
@@ -525,7 +519,7 @@ namespace ShiShiBianPai
 
             //第1行
             dataCell = new Cell();
-            dataCell.rect = new Rectangle(ccLeft, ccTop, colWidth[0], headCellHeight);
+            dataCell.rect = new Rectangle(ccLeft, ccTop, colWidth[0], labelHeight);
             dataCell.text = "{0}";
             dataCell.fieldName = "ZuoWeiHao";
             // The seat-number cell spans the full label height so its large digits are centered
@@ -616,7 +610,7 @@ namespace ShiShiBianPai
             int[] colWidth = { (int)(colWidths[0] * headWidth), (int)(colWidths[1] * headWidth), (int)(colWidths[2] * headWidth), (int)(colWidths[3] * headWidth) };
 
             int ccLeft = headLeft;
-            int ccTop = headTop + 0;
+            int ccTop = headTop;
             foreach (string colName in rdDataCols)
             {
                 Cell hCell = new Cell();
@@ -635,8 +629,7 @@ namespace ShiShiBianPai
             List<Cell> rowCells = new List<Cell>();
             int dataRowCellHeight = (int)dataFontSize.Height + headRowSpaceFor * 2;
 
-            gridTable.tableRowCount = ((int)headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
-            headLeft = headLeft + 0;
+            gridTable.tableRowCount = (headHeight - headCellHeight) / dataRowCellHeight;//每页行数       
 
             headTop = headTop + headCellHeight;
 
@@ -752,7 +745,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //多行时每一行的表头高度-列头高度相同
-                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
+                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc + el.rect.Width);
                 //先打印头行
                 for (int k = 0; k < gridTable.tableCount; k++)
                 {
@@ -775,7 +768,6 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //计算每张打印表的数据
                         while (curDataRowIdx < printData.Rows.Count)
                         {
@@ -897,7 +889,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //多行时每一行的表头高度-列头高度相同
-                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
+                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc + el.rect.Width);
                 //先打印头行
                 for (int k = 0; k < gridTable.tableCount; k++)
                 {
@@ -920,7 +912,6 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //计算每张打印表的数据
                         while (curDataRowIdx < printData.Rows.Count)
                         {
@@ -1025,7 +1016,7 @@ namespace ShiShiBianPai
                 drawFormat.LineAlignment = StringAlignment.Center;
 
                 //多行时每一行的表头高度-列头高度相同
-                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc = acc + el.rect.Width);
+                int eachHeadWidth = gridTable.headCells.Aggregate(0, (acc, el) => acc + el.rect.Width);
                 //先打印头行
                 for (int k = 0; k < gridTable.tableCount; k++)
                 {
@@ -1048,7 +1039,6 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //计算每张打印表的数据
                         while (curDataRowIdx < printData.Rows.Count)
                         {
@@ -1155,7 +1145,6 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //标签仅左对齐
                         drawFormat.Alignment = StringAlignment.Near;
 
@@ -1284,7 +1273,6 @@ namespace ShiShiBianPai
                     {
                         //用一个循环来打印单元格数据，每次一行
                         int dataColLeft = (eachHeadWidth + gridTable.tableSpace) * k;
-                        int dataColTop = gridTable.rowCells[0].rect.Top;
                         //标签仅左对齐
                         drawFormat.Alignment = StringAlignment.Near;
 
