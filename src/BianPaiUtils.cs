@@ -66,11 +66,9 @@ namespace ShiShiBianPai
             List<string> shishihaoList = new List<string>();
             if (dataReader.HasRows)
             {
-                string shishihao = "";
                 while (dataReader.Read())
                 {
-                    shishihao = dataReader["ShiShiHao"].ToString();
-                    shishihaoList.Add(shishihao);
+                    shishihaoList.Add(dataReader["ShiShiHao"].ToString());
                 }
             }
             dataReader.Close();
@@ -87,10 +85,9 @@ namespace ShiShiBianPai
             OleDbDataReader dataReader = DB.getDataReader(string.Format("select ZuoWeiShu from ShiShi where ShiShiHao='{0}'", SqlText(shishihao)));
             if (dataReader.HasRows)
             {
-                string zuoweishu = "";
                 while (dataReader.Read())
                 {
-                    zuoweishu = dataReader["ZuoWeiShu"].ToString();
+                    string zuoweishu = dataReader["ZuoWeiShu"].ToString();
                     // Returns on the first row; when the same room number appears under several
                     // subjects, which row comes first is left to the database.
                     dataReader.Close();
@@ -177,11 +174,9 @@ namespace ShiShiBianPai
             List<string> nianjiList =new List<string>();
             if (dataReader.HasRows)
             {
-                string nianji = "";
                 while (dataReader.Read())
                 {
-                    nianji = dataReader["NianJi"].ToString();
-                    nianjiList.Add(nianji);
+                    nianjiList.Add(dataReader["NianJi"].ToString());
                 }
             }
             dataReader.Close();
@@ -198,11 +193,10 @@ namespace ShiShiBianPai
             {
                 // 清空树视图
                 tvGU.Nodes.Clear();
-                TreeNode node = new TreeNode();
                 while (dataReader.Read())
                 {
                     string nianji = dataReader["NianJi"].ToString();
-                    node = new TreeNode();
+                    TreeNode node = new TreeNode();
                     node.Name = nianji;
                     node.Text =nianji;
                     tvGU.Nodes.Add(node);
@@ -254,7 +248,6 @@ namespace ShiShiBianPai
             // sum() over no rows yields a DB null whose text does not parse, so TryParse leaves
             // seatCount at 0.
             if (dataReader.HasRows && dataReader.Read()) int.TryParse(dataReader[0].ToString(), out seatCount);
-            else seatCount = 0;
             dataReader.Close();
             return seatCount;
         }
@@ -587,10 +580,9 @@ namespace ShiShiBianPai
             OleDbDataReader dataReader = DB.getDataReader(string.Format("select ZuoWeiShu from ShiShi where ShiShiHao='{0}' and KeMu='{1}'", SqlText(shishihao), SqlText(kemu)));
             if (dataReader.HasRows)
             {
-                string zuoweishu = "";
                 while (dataReader.Read())
                 {
-                    zuoweishu = dataReader["ZuoWeiShu"].ToString();
+                    string zuoweishu = dataReader["ZuoWeiShu"].ToString();
                     dataReader.Close();
                     return int.Parse(zuoweishu);
                 }
